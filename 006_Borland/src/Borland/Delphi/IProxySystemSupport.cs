@@ -1,0 +1,12 @@
+using System.Runtime.InteropServices;
+using System.Reflection;
+
+namespace Borland.Delphi {
+  public interface IProxySystemSupport {
+
+    /// <summary>
+    /// C# requires implementers to assign ACode even when returning false.
+    /// </summary>
+    bool GetMethodAddress([TAliasType(typeof(a))] a AClass, [In]string AName, out MemberInfo ACode);
+  }
+}

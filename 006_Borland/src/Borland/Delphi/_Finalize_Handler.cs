@@ -1,0 +1,6 @@
+namespace Borland.Delphi {
+  /// <summary>
+  /// Callback that takes no arguments and returns nothing.
+  /// </summary>
+  public delegate void _FinalizeHandler();
+}

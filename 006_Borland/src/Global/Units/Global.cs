@@ -1,0 +1,19 @@
+namespace Global.Units {
+  public sealed class Global {
+
+    private static class UnitData {
+      private static TGlobal TGlobal;
+    }
+
+    public static void ja() {
+
+    }
+
+    static Global() {
+      // Runs the Borland System unit initializer first so its state exists before ja.
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      ja();
+    }
+  }
+
+}

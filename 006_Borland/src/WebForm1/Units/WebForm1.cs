@@ -1,0 +1,18 @@
+namespace WebForm1.Units {
+  public sealed class WebForm1 {
+
+    private static class UnitData {
+      private static TWebForm1 TWebForm1;
+    }
+
+    public static void jb() {
+
+    }
+
+    static WebForm1() {
+      // Runs the Borland System unit initializer first so its state exists before jb.
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+      jb();
+    }
+  }
+}

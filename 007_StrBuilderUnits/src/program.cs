@@ -1,0 +1,36 @@
+using System.Text;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Delphi.Units;
+using Borland.Delphi.TextInput;
+using Borland.Delphi.TextOutput;
+using Borland.Vcl.Units;
+
+namespace StrBuilder.Units
+{
+    #region interface
+
+    public sealed class StrBuilder
+    {
+        public static void eh()
+        {
+            Borland.Delphi.Units.System.IsConsole = true;
+            StringBuilder s = default;
+            string t = default;
+            if (Borland.Delphi.Units.System.db(t, null) == 0)
+            {
+                s = new StringBuilder("Достаточно длинная строка.");
+                // Capacity can exceed Length, because the builder reserves spare room to grow
+                // before it must reallocate.
+                Output.WriteWideString(string.Format("{0} Длина:{1} Емкость:{2}", s.ToString(), s.Length.ToString(), s.Capacity.ToString()), 0).WriteLn();
+                Borland.Delphi.Units.System.cl();
+            }
+            // Blocks until Enter, so the console stays open after the output.
+            Input.ReadLn();
+            Borland.Delphi.Units.System.cl();
+        }
+    }
+
+    #endregion
+
+}

@@ -1,0 +1,52 @@
+using System;
+using Borland.Delphi.Units;
+using Borland.Vcl.Units;
+using Borland.Delphi.TextInput;
+using Borland.Delphi.TextOutput;
+namespace TrimDemo.Units
+{
+    public sealed class TrimDemo
+    {
+        static TrimDemo()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
+        }
+
+        public static void eh()
+        {
+            Borland.Delphi.Units.System.IsConsole = true;
+            char[] s = new char[3]
+            {
+                ' ',
+                ' ',
+                ' '
+            };
+
+            char[] TmpVar_1_ = s;
+            // Resizes the three-space array to four chars; the copy keeps the spaces and the
+            // fourth stays '\0'.
+            char[] Lobject_1_ = new char[4];
+
+            if (TmpVar_1_ != null)
+                Array.Copy(TmpVar_1_, Lobject_1_, ((TmpVar_1_).Length == (Lobject_1_).Length) ? (TmpVar_1_).Length : ((TmpVar_1_).Length < (Lobject_1_).Length) ? (TmpVar_1_).Length : (Lobject_1_).Length);
+
+            s = Lobject_1_;
+            s[1] = '1';
+            s[2] = '2';
+            // The trim set is ' ', '1', '2', '\0', so the leading "12" is cut and the trailing '9'
+            // stays, printing "3456789".
+            Output.WriteWideString("123456789".Trim(s), 0).WriteLn();
+            Borland.Delphi.Units.System.cl();
+            // Drops "45" at index 3, printing "1236789".
+            Output.WriteWideString("123456789".Remove(3, 2), 0).WriteLn();
+            Borland.Delphi.Units.System.cl();
+            // Runs after the trim, so no printed output depends on it.
+            s[2] = '0';
+            Output.WriteWideString("pascal".ToUpper(), 0).WriteLn();
+            Borland.Delphi.Units.System.cl();
+            Input.ReadLn();
+            Borland.Delphi.Units.System.cl();
+        }
+    }
+}
