@@ -5,7 +5,7 @@ namespace SplitDemo.Units
 		static SplitDemo()
 		                   {
                            Borland.Delphi.Units.System.SystemInit();
-                           Borland.Vcl.Units.SysUtils.SysUtilsInit();
+                           Borland.Vcl.Units.SysUtils.Initialize();
                        }
 	public static void eh(){ var t = default(String[]);
 var s = (uint)0; var u = default(String); var w = (uint)0;

@@ -2,8 +2,8 @@ using System.Text;
 using Borland.Delphi;
 using Borland.Vcl;
 using Borland.Delphi.Units;
-using Borland.Delphi.TextInput;
-using Borland.Delphi.TextOutput;
+using static Borland.Delphi.TextInput;
+using static Borland.Delphi.TextOutput;
 using Borland.Vcl.Units;
 
 namespace StrBuilder.Units
@@ -17,7 +17,7 @@ namespace StrBuilder.Units
             Borland.Delphi.Units.System.IsConsole = true;
             StringBuilder s = default;
             string t = default;
-            if (Borland.Delphi.Units.System.db(t, null) == 0)
+            if (Borland.Delphi.Units.System.dd(t, null) == 0)
             {
                 s = new StringBuilder("Достаточно длинная строка.");
                 // Capacity can exceed Length, because the builder reserves spare room to grow

@@ -1,8 +1,8 @@
 using System;
 using Borland.Delphi.Units;
 using Borland.Vcl.Units;
-using Borland.Delphi.TextInput;
-using Borland.Delphi.TextOutput;
+using static Borland.Delphi.TextInput;
+using static Borland.Delphi.TextOutput;
 namespace TrimDemo.Units
 {
     public sealed class TrimDemo

@@ -2,8 +2,8 @@ namespace NumericFormatsDemo.Units
 {
     using System.Runtime.CompilerServices;
     using Borland.Delphi;
-    using Borland.Delphi.TextInput;
-    using Borland.Delphi.TextOutput;
+    using static Borland.Delphi.TextInput;
+    using static Borland.Delphi.TextOutput;
     using Borland.Delphi.Units;
     using Borland.Vcl.Units;
 

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace Borland.Delphi
+{
+	/// <summary>
+	/// Base of the runtime's I/O errors; u is its class descriptor, whose creators the
+	/// subclasses' descriptors override.
+	/// </summary>
+	[TUnitName("Borland.Delphi.System")]
+	public class ERuntimeError : Exception
+	{
+		static ERuntimeError() {
+			RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
+		}
+
+		public ERuntimeError() {
+		}
+
+		public ERuntimeError(string message) : base(message) {
+		}
+
+		public ERuntimeError(string message, Exception innerException) : base(message, innerException) {
+		}
+
+		[ComVisible(false)]
+		[CLSCompliant(false)]
+		public class u : b
+		{
+			public static ERuntimeError.u ba;
+
+			public u() {
+				base.FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle;
+			}
+
+			static u() {
+				ERuntimeError.u.ba = new ERuntimeError.u();
+				RuntimeHelpers.RunClassConstructor(typeof(ERuntimeError).TypeHandle);
+			}
+
+			public virtual object __n44d8890f883820620ec58307() {
+				return new ERuntimeError();
+			}
+			public virtual object __n44d8890f883820620ec58307(string message) {
+				return new ERuntimeError(message);
+			}
+			public virtual object __n44d8890f883820620ec58307(string message, Exception innerException) {
+				return new ERuntimeError(message, innerException);
+			}
+		}
+	}
+}

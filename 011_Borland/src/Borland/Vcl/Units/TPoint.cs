@@ -1,0 +1,7 @@
+namespace Borland.Vcl.Units
+{
+	/// <summary>Named in Types' aliases; nothing here reads its coordinates.</summary>
+	public struct TPoint
+	{
+	}
+}
