@@ -2,7 +2,6 @@ using System;
 namespace Borland.Delphi
 {
 	/// <summary>A date and time, convertible to and from System.DateTime.</summary>
-	[Serializable]
 	public struct TDateTime
 	{
 		private DateTime FValue;
