@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -18,20 +19,21 @@ public class ProgramTests
 		return Dir.FullName;
 	}
 
-	public static Process Start(string File, string Arguments, string WorkingDirectory)
+	public static Process Start(string File, string Arguments, string WorkingDirectory, string TimeZone = null)
 	{
 		var Info = new ProcessStartInfo(File, Arguments) {
 			UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
 			RedirectStandardError = true, StandardOutputEncoding = Encoding.UTF8, WorkingDirectory = WorkingDirectory
 		};
 		Info.EnvironmentVariables["LANG"] = "C.UTF-8";
+		if (TimeZone != null) Info.EnvironmentVariables["TZ"] = TimeZone;
 		return Process.Start(Info);
 	}
 
-	// Runs the program with one empty input line and returns the lines it printed.
+	// Runs the program, in a time zone away from UTC, with one empty input line and returns the lines it printed.
 	private static string[] Run(string Exe, string WorkingDirectory = null)
 	{
-		using (Process P = Start("mono", "\"" + Path.Combine(Root, Exe) + "\"", WorkingDirectory ?? Root)) {
+		using (Process P = Start("mono", "\"" + Path.Combine(Root, Exe) + "\"", WorkingDirectory ?? Root, "Asia/Tokyo")) {
 			P.StandardInput.WriteLine();
 			P.StandardInput.Close();
 			string Output = P.StandardOutput.ReadToEnd();
@@ -52,11 +54,16 @@ public class ProgramTests
 	[Fact]
 	public void DataTimeFormatesDemo()
 	{
+		DateTime Before = DateTime.UtcNow.AddSeconds(-1);
 		string[] Lines = Run("003_Borland/src/DataTimeFormatesDemo/bin/Debug/net48/DataTimeFormatesDemo.exe");
 		Assert.Equal("d D f F g G t T M R s u Y".Split(' '), Lines.Select(L => L.Substring(7, 1)));
 		Assert.All(Lines, L => Assert.StartsWith("Формат ", L));
 		Assert.Matches(@"^Формат s: \d{4}-\d\d-\d\dT\d\d:\d\d:\d\d$", Lines[10]);
 		Assert.Matches(@"^Формат u: \d{4}-\d\d-\d\d \d\d:\d\d:\d\dZ$", Lines[11]);
+		// R and u name universal time: the local time converted, not relabelled.
+		foreach (string Line in new[] { Lines[9], Lines[11] })
+			Assert.InRange(DateTime.ParseExact(Line.Substring(10), Line.Substring(7, 1), CultureInfo.InvariantCulture,
+				DateTimeStyles.AdjustToUniversal), Before, DateTime.UtcNow);
 	}
 
 	[Fact]

@@ -47,13 +47,13 @@ namespace DataTimeFormatesDemo.Units {
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат M: ", 0).WriteWideString(dt.ToString("m"), 0).WriteLn();
 			System.cl();
 
-			Borland.Delphi.TextOutput.Output.WriteWideString("Формат R: ", 0).WriteWideString(dt.ToString("r"), 0).WriteLn();
+			Borland.Delphi.TextOutput.Output.WriteWideString("Формат R: ", 0).WriteWideString(dt.ToUniversalTime().ToString("r"), 0).WriteLn();
 			System.cl();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат s: ", 0).WriteWideString(dt.ToString("s"), 0).WriteLn();
 			System.cl();
 
-			Borland.Delphi.TextOutput.Output.WriteWideString("Формат u: ", 0).WriteWideString(dt.ToString("u"), 0).WriteLn();
+			Borland.Delphi.TextOutput.Output.WriteWideString("Формат u: ", 0).WriteWideString(dt.ToUniversalTime().ToString("u"), 0).WriteLn();
 			System.cl();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат Y: ", 0).WriteWideString(dt.ToString("y"), 0).WriteLn();

@@ -37,6 +37,7 @@ namespace SerialDemo.Units {
 		// The read overwrites the original array in place, so books.dat must hold at least 3
 		// books.
 		Array.Copy((TBook[])(sf.Deserialize(fs)), TBookArray, 3);
+		fs.Close();
 		// Выводим на консоль
 		{
 			int I = 1;

@@ -468,7 +468,7 @@ namespace Borland.Vcl.Units {
 						if (key == null) 
 							key = Registry.LocalMachine.OpenSubKey("Software" + "\\" + "Borland" + "\\" + "Locales");
 						
-						if (key != null) {
+						if (key != null) using (key) {
 							// Without an entry assembly, the process image path names the registry
 							// value.
 							bool useEntry = (Assembly.GetEntryAssembly()==null);

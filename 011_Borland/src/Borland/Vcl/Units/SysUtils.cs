@@ -451,7 +451,7 @@ namespace Borland.Vcl.Units
 						if (null == regKey) {
 							regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Borland\\Locales");
 						}
-						if (null != regKey) {
+						if (null != regKey) using (regKey) {
 							// determine the program name, by the best available method
 							bool defaultApp = System.Reflection.Assembly.GetEntryAssembly() == null;
 							string progName;
