@@ -147,16 +147,16 @@ public class RuntimeTests
 		Assert.True(TextInput.ClassNameIs(TextInput.MetaClass.Instance, "TEXTINPUT"));
 		Assert.Equal(typeof(TBook), TBook.ClassInfo(TBook.MetaTBook.Instance));
 
-		b Disk = TObjectHelper.ClassType(new EDiskFull());
+		TClass Disk = TObjectHelper.ClassType(new EDiskFull());
 		Assert.Same(EDiskFull.MetaClass.Instance, Disk);
-		Assert.Same(ERuntimeError.u.ba, TObjectHelper.ClassParent(Disk));
-		Assert.True(TObjectHelper.InheritsFrom(Disk, ERuntimeError.u.ba));
-		Assert.False(TObjectHelper.InheritsFrom(ERuntimeError.u.ba, Disk));
+		Assert.Same(ERuntimeError.MetaERuntimeError.Instance, TObjectHelper.ClassParent(Disk));
+		Assert.True(TObjectHelper.InheritsFrom(Disk, ERuntimeError.MetaERuntimeError.Instance));
+		Assert.False(TObjectHelper.InheritsFrom(ERuntimeError.MetaERuntimeError.Instance, Disk));
 		Assert.False(TextOutput.InheritsFrom(TextOutput.MetaTextOutput.Instance, TextInput.MetaClass.Instance));
 		var Made = EDiskFull.MetaClass.Instance.__n44d8890f883820620ec58307("full");
 		Assert.IsType<EDiskFull>(Made);
 		Assert.Equal("full", ((Exception)Made).Message);
-		Assert.Same(TSubrangeAttribute.q.bl, TObjectHelper.ClassParent(TInt32SubrangeAttribute.MetaTInt32SubrangeAttribute.Instance));
+		Assert.Same(TSubrangeAttribute.MetaTSubrangeAttribute.Instance, TObjectHelper.ClassParent(TInt32SubrangeAttribute.MetaTInt32SubrangeAttribute.Instance));
 
 		var Book = new TBook("Name", "Author", "Publisher", 2005);
 		Assert.Same(TBook.MetaTBook.Instance, Book.ClassType());

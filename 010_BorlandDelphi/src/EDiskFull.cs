@@ -30,7 +30,7 @@ namespace Borland.Delphi
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : ERuntimeError.u
+		public class MetaClass : ERuntimeError.MetaERuntimeError
 		{
 			public static EDiskFull.MetaClass Instance;
 
@@ -38,7 +38,7 @@ namespace Borland.Delphi
 				base.FInstanceTypeHandle = typeof(EDiskFull).TypeHandle;
 				// The parent descriptor link is what lets inherits-from checks treat this
 				// exception as an ERuntimeError.
-				base.FClassParent = ERuntimeError.u.ba;
+				base.FClassParent = ERuntimeError.MetaERuntimeError.Instance;
 			}
 
 			static MetaClass() {

@@ -30,7 +30,7 @@ namespace Borland.Delphi
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : ERuntimeError.u
+		public class MetaClass : ERuntimeError.MetaERuntimeError
 		{
 			public static EEndOfFile.MetaClass Instance;
 
@@ -38,7 +38,7 @@ namespace Borland.Delphi
 				base.FInstanceTypeHandle = typeof(EEndOfFile).TypeHandle;
 				// Links this descriptor to its parent's descriptor, so class-parent and
 				// inherits-from queries go up to ERuntimeError.
-				base.FClassParent = ERuntimeError.u.ba;
+				base.FClassParent = ERuntimeError.MetaERuntimeError.Instance;
 			}
 
 			static MetaClass() {

@@ -30,7 +30,7 @@ namespace Borland.Delphi
 
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : ERuntimeError.u
+		public class MetaClass : ERuntimeError.MetaERuntimeError
 		{
 			public static EFileNotOpenForInput.MetaClass Instance;
 
@@ -38,7 +38,7 @@ namespace Borland.Delphi
 				base.FInstanceTypeHandle = typeof(EFileNotOpenForInput).TypeHandle;
 				// Points to ERuntimeError's descriptor; without it, class-parent and inherits-from
 				// queries would stop at this class.
-				base.FClassParent = ERuntimeError.u.ba;
+				base.FClassParent = ERuntimeError.MetaERuntimeError.Instance;
 			}
 
 			static MetaClass() {

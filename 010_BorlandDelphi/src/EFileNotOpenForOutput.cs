@@ -30,7 +30,7 @@ namespace Borland.Delphi
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : ERuntimeError.u
+		public class MetaClass : ERuntimeError.MetaERuntimeError
 		{
 			public static EFileNotOpenForOutput.MetaClass Instance;
 
@@ -38,7 +38,7 @@ namespace Borland.Delphi
 				base.FInstanceTypeHandle = typeof(EFileNotOpenForOutput).TypeHandle;
 				// Points to ERuntimeError's descriptor; without it, class-parent and inherits-from
 				// queries would stop at this class.
-				base.FClassParent = ERuntimeError.u.ba;
+				base.FClassParent = ERuntimeError.MetaERuntimeError.Instance;
 			}
 
 			static MetaClass() {

@@ -30,7 +30,7 @@ namespace Borland.Delphi
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : ERuntimeError.u
+		public class MetaClass : ERuntimeError.MetaERuntimeError
 		{
 			public static EInvalidInput.MetaClass Instance;
 
@@ -38,7 +38,7 @@ namespace Borland.Delphi
 				base.FInstanceTypeHandle = typeof(EInvalidInput).TypeHandle;
 				// Sets ERuntimeError as the parent class, so handlers matching the base class
 				// through the descriptor also catch this one.
-				base.FClassParent = ERuntimeError.u.ba;
+				base.FClassParent = ERuntimeError.MetaERuntimeError.Instance;
 			}
 
 			static MetaClass() {

@@ -34,8 +34,8 @@ namespace Borland.Delphi
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(b))]
-		public b ClassType()
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -53,8 +53,8 @@ namespace Borland.Delphi
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		[TMethod(4)]
-		[return: TAliasType(typeof(b))]
-		public static b ClassParent(TextInput.MetaClass Self) {
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(TextInput.MetaClass Self) {
 			return TObjectHelper.ClassParent(Self);
 		}
 		[TMethod(4)]
@@ -62,7 +62,7 @@ namespace Borland.Delphi
 			return TObjectHelper.ClassInfo(Self);
 		}
 		[TMethod(4)]
-		public static bool InheritsFrom(TextInput.MetaClass Self, b AClass) {
+		public static bool InheritsFrom(TextInput.MetaClass Self, TClass AClass) {
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		[TMethod(4)]
@@ -89,7 +89,7 @@ namespace Borland.Delphi
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class MetaClass : b
+		public class MetaClass : TClass
 		{
 			/// <summary>
 			/// Single descriptor shared by every class reference to TextInput.

@@ -14,7 +14,7 @@ namespace SerialDemo
 	public class TBook
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTBook : b
+		public class MetaTBook : TClass
 		{
 			public static MetaTBook Instance = new MetaTBook();
 			
@@ -69,8 +69,8 @@ namespace SerialDemo
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(b))]
-		public b ClassType()
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -88,8 +88,8 @@ namespace SerialDemo
 		}
 
 		[TMethod(4u)]
-		[return: TAliasType(typeof(b))]
-		public static b ClassParent(MetaTBook Self)
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(MetaTBook Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -101,7 +101,7 @@ namespace SerialDemo
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaTBook Self, b AClass)
+		public static bool InheritsFrom(MetaTBook Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

@@ -7,6 +7,6 @@ namespace Borland.Delphi {
     /// <summary>
     /// C# requires implementers to assign ACode even when returning false.
     /// </summary>
-    bool GetMethodAddress([TAliasType(typeof(b))] b AClass, [In]string AName, out MemberInfo ACode);
+    bool GetMethodAddress([TAliasType(typeof(TClass))] TClass AClass, [In]string AName, out MemberInfo ACode);
   }
 }

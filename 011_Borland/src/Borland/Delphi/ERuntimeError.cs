@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace Borland.Delphi
 {
 	/// <summary>
-	/// Base of the runtime's I/O errors; u is its class descriptor, whose creators the
+	/// Base of the runtime's I/O errors; MetaERuntimeError is its class descriptor, whose creators the
 	/// subclasses' descriptors override.
 	/// </summary>
 	[TUnitName("Borland.Delphi.System")]
@@ -25,16 +25,16 @@ namespace Borland.Delphi
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class u : b
+		public class MetaERuntimeError : TClass
 		{
-			public static ERuntimeError.u ba;
+			public static ERuntimeError.MetaERuntimeError Instance;
 
-			public u() {
+			public MetaERuntimeError() {
 				base.FInstanceTypeHandle = typeof(ERuntimeError).TypeHandle;
 			}
 
-			static u() {
-				ERuntimeError.u.ba = new ERuntimeError.u();
+			static MetaERuntimeError() {
+				ERuntimeError.MetaERuntimeError.Instance = new ERuntimeError.MetaERuntimeError();
 				RuntimeHelpers.RunClassConstructor(typeof(ERuntimeError).TypeHandle);
 			}
 

@@ -14,7 +14,7 @@ namespace Borland.Delphi
 	public class TAliasAttribute : Attribute
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTAliasAttribute : b
+		public class MetaTAliasAttribute : TClass
 		{
 			public static MetaTAliasAttribute Instance = new MetaTAliasAttribute();
 			

@@ -15,7 +15,7 @@ namespace Borland.Delphi
 	public class TInt32SubrangeAttribute : TSubrangeAttribute
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTInt32SubrangeAttribute : q
+		public class MetaTInt32SubrangeAttribute : MetaTSubrangeAttribute
 		{
 			public static MetaTInt32SubrangeAttribute Instance = new MetaTInt32SubrangeAttribute();
 			
@@ -25,7 +25,7 @@ namespace Borland.Delphi
 				FInstanceTypeHandle = typeof(global::Borland.Delphi.TInt32SubrangeAttribute).TypeHandle;
 				// Unlike the other metaclasses shown, this one assigns a parent as well as the
 				// instance type handle.
-				FClassParent = q.bl;
+				FClassParent = MetaTSubrangeAttribute.Instance;
 			}
 			
 			static MetaTInt32SubrangeAttribute()

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace Borland.Delphi
 {
 	/// <summary>
-	/// What TObject's methods forward to: answers from the class descriptors (b) and reflection.
+	/// What TObject's methods forward to: answers from the class descriptors (TClass) and reflection.
 	/// </summary>
 	public static class TObjectHelper
 	{
@@ -20,14 +20,14 @@ namespace Borland.Delphi
 		/// The descriptor held by a static field of the nested descriptor class of the object's
 		/// class, or of its nearest base class that has one.
 		/// </summary>
-		public static b ClassType(object Obj)
+		public static TClass ClassType(object Obj)
 		{
 			for (Type T = Obj.GetType(); T != null; T = T.BaseType) {
 				foreach (Type Nested in T.GetNestedTypes(BindingFlags.Public | BindingFlags.NonPublic)) {
-					if (!typeof(b).IsAssignableFrom(Nested)) continue;
+					if (!typeof(TClass).IsAssignableFrom(Nested)) continue;
 					RuntimeHelpers.RunClassConstructor(Nested.TypeHandle);
 					foreach (FieldInfo F in Nested.GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.DeclaredOnly)) {
-						if (typeof(b).IsAssignableFrom(F.FieldType) && F.GetValue(null) is b Result)
+						if (typeof(TClass).IsAssignableFrom(F.FieldType) && F.GetValue(null) is TClass Result)
 							return Result;
 					}
 				}
@@ -35,36 +35,36 @@ namespace Borland.Delphi
 			return null;
 		}
 
-		public static string ClassName(b Self)
+		public static string ClassName(TClass Self)
 		{
 			Type T = ClassInfo(Self);
 			return Units.System.TraditionalClassNames ? T.Name : T.FullName;
 		}
 
-		public static bool ClassNameIs(b Self, string Name)
+		public static bool ClassNameIs(TClass Self, string Name)
 		{
 			return string.Compare(ClassName(Self), Name, StringComparison.OrdinalIgnoreCase) == 0;
 		}
 
-		public static b ClassParent(b Self)
+		public static TClass ClassParent(TClass Self)
 		{
 			return Self.FClassParent;
 		}
 
-		public static Type ClassInfo(b Self)
+		public static Type ClassInfo(TClass Self)
 		{
 			return Type.GetTypeFromHandle(Self.FInstanceTypeHandle);
 		}
 
-		public static bool InheritsFrom(b Self, b AClass)
+		public static bool InheritsFrom(TClass Self, TClass AClass)
 		{
-			for (b C = Self; C != null && AClass != null; C = C.FClassParent) {
+			for (TClass C = Self; C != null && AClass != null; C = C.FClassParent) {
 				if (C.FInstanceTypeHandle.Equals(AClass.FInstanceTypeHandle)) return true;
 			}
 			return false;
 		}
 
-		public static MemberInfo MethodAddress(b Self, string AName)
+		public static MemberInfo MethodAddress(TClass Self, string AName)
 		{
 			for (Type T = ClassInfo(Self); T != null; T = T.BaseType) {
 				foreach (MethodInfo M in T.GetMethods(AllMembers)) {
@@ -74,7 +74,7 @@ namespace Borland.Delphi
 			return null;
 		}
 
-		public static string MethodName(b Self, MemberInfo ACode)
+		public static string MethodName(TClass Self, MemberInfo ACode)
 		{
 			return ACode?.Name ?? "";
 		}

@@ -14,7 +14,7 @@ namespace Borland.Delphi
 	public class TSetElementTypeAttribute : Attribute
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTSetElementTypeAttribute : b
+		public class MetaTSetElementTypeAttribute : TClass
 		{
 			public static MetaTSetElementTypeAttribute Instance = new MetaTSetElementTypeAttribute();
 			

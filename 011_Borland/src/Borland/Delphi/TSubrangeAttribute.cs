@@ -11,11 +11,11 @@ namespace Borland.Delphi
 	public class TSubrangeAttribute : Attribute
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class q : b
+		public class MetaTSubrangeAttribute : TClass
 		{
-			public static q bl = new q();
+			public static MetaTSubrangeAttribute Instance = new MetaTSubrangeAttribute();
 
-			public q()
+			public MetaTSubrangeAttribute()
 				: base()
 			{
 				FInstanceTypeHandle = typeof(global::Borland.Delphi.TSubrangeAttribute).TypeHandle;

@@ -11,7 +11,7 @@ namespace Borland.Delphi
 	public class TextOutput
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaTextOutput : b
+		public class MetaTextOutput : TClass
 		{
 			public static MetaTextOutput Instance = new MetaTextOutput();
 			
@@ -64,8 +64,8 @@ namespace Borland.Delphi
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(b))]
-		public b ClassType()
+		[return: TAliasType(typeof(TClass))]
+		public TClass ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -83,8 +83,8 @@ namespace Borland.Delphi
 		}
 
 		[TMethod(4u)]
-		[return: TAliasType(typeof(b))]
-		public static b ClassParent(MetaTextOutput Self)
+		[return: TAliasType(typeof(TClass))]
+		public static TClass ClassParent(MetaTextOutput Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -96,7 +96,7 @@ namespace Borland.Delphi
 		}
 
 		[TMethod(4u)]
-		public static bool InheritsFrom(MetaTextOutput Self, b AClass)
+		public static bool InheritsFrom(MetaTextOutput Self, TClass AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}

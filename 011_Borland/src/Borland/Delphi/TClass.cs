@@ -5,12 +5,12 @@ namespace Borland.Delphi
 	/// The class-reference descriptor: each class's nested descriptor derives from it and names
 	/// the class it stands for and the descriptor of its parent.
 	/// </summary>
-	public class b
+	public class TClass
 	{
 		protected internal RuntimeTypeHandle FInstanceTypeHandle;
-		protected internal b FClassParent;
+		protected internal TClass FClassParent;
 
-		public b()
+		public TClass()
 			: base()
 		{
 		}
