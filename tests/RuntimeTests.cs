@@ -153,7 +153,7 @@ public class RuntimeTests
 		Assert.True(TObjectHelper.InheritsFrom(Disk, ERuntimeError.MetaERuntimeError.Instance));
 		Assert.False(TObjectHelper.InheritsFrom(ERuntimeError.MetaERuntimeError.Instance, Disk));
 		Assert.False(TextOutput.InheritsFrom(TextOutput.MetaTextOutput.Instance, TextInput.MetaClass.Instance));
-		var Made = EDiskFull.MetaClass.Instance.__n44d8890f883820620ec58307("full");
+		var Made = EDiskFull.MetaClass.Instance.Create("full");
 		Assert.IsType<EDiskFull>(Made);
 		Assert.Equal("full", ((Exception)Made).Message);
 		Assert.Same(TSubrangeAttribute.MetaTSubrangeAttribute.Instance, TObjectHelper.ClassParent(TInt32SubrangeAttribute.MetaTInt32SubrangeAttribute.Instance));

@@ -48,20 +48,14 @@ namespace Borland.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(EDiskFull).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307() {
-				object Self = new EDiskFull();
-				
-				return Self;
+			public override object Create() {
+				return new EDiskFull();
 			}
-			public override object __n44d8890f883820620ec58307(string message) {
-				object Self = new EDiskFull(message);
-				
-				return Self;
+			public override object Create(string message) {
+				return new EDiskFull(message);
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) {
-				object Self = new EDiskFull(message, innerException);
-				
-				return Self;
+			public override object Create(string message, Exception innerException) {
+				return new EDiskFull(message, innerException);
 			}
 		}
 	}

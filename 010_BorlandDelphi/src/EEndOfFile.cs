@@ -48,20 +48,14 @@ namespace Borland.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(EEndOfFile).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307() {
-				object Self = new EEndOfFile();
-				
-				return Self;
+			public override object Create() {
+				return new EEndOfFile();
 			}
-			public override object __n44d8890f883820620ec58307(string message) {
-				object Self = new EEndOfFile(message);
-				
-				return Self;
+			public override object Create(string message) {
+				return new EEndOfFile(message);
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) {
-				object Self = new EEndOfFile(message, innerException);
-				
-				return Self;
+			public override object Create(string message, Exception innerException) {
+				return new EEndOfFile(message, innerException);
 			}
 		}
 	}

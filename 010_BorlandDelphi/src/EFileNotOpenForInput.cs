@@ -52,20 +52,14 @@ namespace Borland.Delphi
 			/// Each overload creates an instance through the matching constructor; this is how a
 			/// class reference builds the exception.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307() {
-				object Self = new EFileNotOpenForInput();
-				
-				return Self;
+			public override object Create() {
+				return new EFileNotOpenForInput();
 			}
-			public override object __n44d8890f883820620ec58307(string message) {
-				object Self = new EFileNotOpenForInput(message);
-				
-				return Self;
+			public override object Create(string message) {
+				return new EFileNotOpenForInput(message);
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) {
-				object Self = new EFileNotOpenForInput(message, innerException);
-				
-				return Self;
+			public override object Create(string message, Exception innerException) {
+				return new EFileNotOpenForInput(message, innerException);
 			}
 		}
 	}

@@ -48,20 +48,14 @@ namespace Borland.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(EInvalidInput).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307() {
-				object Self = new EInvalidInput();
-				
-				return Self;
+			public override object Create() {
+				return new EInvalidInput();
 			}
-			public override object __n44d8890f883820620ec58307(string message) {
-				object Self = new EInvalidInput(message);
-				
-				return Self;
+			public override object Create(string message) {
+				return new EInvalidInput(message);
 			}
-			public override object __n44d8890f883820620ec58307(string message, Exception innerException) {
-				object Self = new EInvalidInput(message, innerException);
-				
-				return Self;
+			public override object Create(string message, Exception innerException) {
+				return new EInvalidInput(message, innerException);
 			}
 		}
 	}

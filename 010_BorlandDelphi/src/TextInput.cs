@@ -111,10 +111,8 @@ namespace Borland.Delphi
 			/// This is virtual rather than an override, so subclass descriptors can supply their
 			/// own creation step.
 			/// </summary>
-			public virtual object __n44d8890f883820620ec58307() {
-				object Self = new TextInput();
-				
-				return Self;
+			public virtual object Create() {
+				return new TextInput();
 			}
 		}
 	}

@@ -38,13 +38,13 @@ namespace Borland.Delphi
 				RuntimeHelpers.RunClassConstructor(typeof(ERuntimeError).TypeHandle);
 			}
 
-			public virtual object __n44d8890f883820620ec58307() {
+			public virtual object Create() {
 				return new ERuntimeError();
 			}
-			public virtual object __n44d8890f883820620ec58307(string message) {
+			public virtual object Create(string message) {
 				return new ERuntimeError(message);
 			}
-			public virtual object __n44d8890f883820620ec58307(string message, Exception innerException) {
+			public virtual object Create(string message, Exception innerException) {
 				return new ERuntimeError(message, innerException);
 			}
 		}
