@@ -53,15 +53,15 @@ public class RuntimeTests
 	public void ConvertErrorPositions()
 	{
 		int Code = 0;
-		DelphiSystem.ck("", ref Code);
+		DelphiSystem.ValInt("", ref Code);
 		Assert.Equal(1, Code);
-		DelphiSystem.ck(" 12a", ref Code);
+		DelphiSystem.ValInt(" 12a", ref Code);
 		Assert.Equal(4, Code);
-		DelphiSystem.ck("+", ref Code);
+		DelphiSystem.ValInt("+", ref Code);
 		Assert.Equal(2, Code);
-		DelphiSystem.ck("99999999999", ref Code);
+		DelphiSystem.ValInt("99999999999", ref Code);
 		Assert.Equal(10, Code);
-		Assert.Equal(-1, DelphiSystem.ck("$FFFFFFFF", ref Code));
+		Assert.Equal(-1, DelphiSystem.ValInt("$FFFFFFFF", ref Code));
 		Assert.Equal(0, Code);
 	}
 
@@ -194,15 +194,15 @@ public class RuntimeTests
 		var Out = new StringWriter();
 		var T = new Text { Writer = Out, Mode = 0xD7B2 };
 		T.WriteWideString("ab", 5).WriteWideString("abcdef", 3).WriteLn();
-		DelphiSystem.cl();
+		DelphiSystem.IOCheck();
 		Assert.Equal("   ababcdef" + Environment.NewLine, Out.ToString());
 
 		TextInput.Input.WriteWideString("x", 0);
-		Assert.Throws<EFileNotOpenForOutput>(() => DelphiSystem.cl());
-		DelphiSystem.cl();
+		Assert.Throws<EFileNotOpenForOutput>(() => DelphiSystem.IOCheck());
+		DelphiSystem.IOCheck();
 		TextOutput.Output.ReadLn();
-		Assert.Throws<EFileNotOpenForInput>(() => DelphiSystem.cl());
+		Assert.Throws<EFileNotOpenForInput>(() => DelphiSystem.IOCheck());
 		new Text { Writer = new FailingWriter(), Mode = 0xD7B2 }.WriteWideString("x", 0);
-		Assert.Throws<EDiskFull>(() => DelphiSystem.cl());
+		Assert.Throws<EDiskFull>(() => DelphiSystem.IOCheck());
 	}
 }

@@ -20,14 +20,14 @@ s = 0;
 while (s < (t != null ? t.Length : 0))
 {u = t[s];
 Borland.Delphi.TextOutput.Output.WriteWideString(u, (int)w).WriteLn();
-Borland.Delphi.Units.System.cl();
+Borland.Delphi.Units.System.IOCheck();
 ++s;
 }
 t = default(String[]);
 // Joins x, not t, because t was cleared above; colons and hyphens come back as spaces.
 Borland.Delphi.TextOutput.Output.WriteWideString ((String.Join(" ", x)), (int)w).WriteLn();
-Borland.Delphi.Units.System.cl();
+Borland.Delphi.Units.System.IOCheck();
 Borland.Delphi.TextInput.Input.ReadLn();
-Borland.Delphi.Units.System.cl();}
+Borland.Delphi.Units.System.IOCheck();}
 	}
 }

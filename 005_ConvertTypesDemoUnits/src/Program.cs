@@ -12,11 +12,11 @@ namespace ConvertTypesDemo.Units {
             // bool.Parse ignores case and throws FormatException for any other text.
             bool t = bool.Parse("True");
             Borland.Delphi.TextOutput.Output.WriteWideString(s.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             Borland.Delphi.TextOutput.Output.WriteWideString(t.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             Borland.Delphi.TextInput.Input.ReadLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
         }
     }
 }

@@ -17,17 +17,17 @@ namespace StrBuilder.Units
             Borland.Delphi.Units.System.IsConsole = true;
             StringBuilder s = default;
             string t = default;
-            if (Borland.Delphi.Units.System.dd(t, null) == 0)
+            if (Borland.Delphi.Units.System.CompareStrings(t, null) == 0)
             {
                 s = new StringBuilder("Достаточно длинная строка.");
                 // Capacity can exceed Length, because the builder reserves spare room to grow
                 // before it must reallocate.
                 Output.WriteWideString(string.Format("{0} Длина:{1} Емкость:{2}", s.ToString(), s.Length.ToString(), s.Capacity.ToString()), 0).WriteLn();
-                Borland.Delphi.Units.System.cl();
+                Borland.Delphi.Units.System.IOCheck();
             }
             // Blocks until Enter, so the console stays open after the output.
             Input.ReadLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
         }
     }
 

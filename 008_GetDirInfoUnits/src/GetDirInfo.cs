@@ -13,27 +13,27 @@ namespace GetDirInfo.Units {
             // Width 30 right-aligns each label in a 30-character field, so "Имя:" gets 26 leading
             // spaces and the values line up; width 0 adds no padding.
             TextOutput.Output.WriteWideString("Полное имя:", 30).WriteWideString(s.FullName, 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Имя:", 30).WriteWideString(s.Name, 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Время создания:", 30).WriteWideString(s.CreationTime.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Время создания UTC:", 30).WriteWideString(s.CreationTimeUtc.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Признак существования:", 30).WriteWideString(s.Exists.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             // The folder name has no dot, so this line shows no extension.
             TextOutput.Output.WriteWideString("Расширение:", 30).WriteWideString(s.Extension, 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Время последнего доступа:", 30).WriteWideString(s.LastAccessTime.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Время последнего обновления:", 30).WriteWideString(s.LastWriteTime.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             TextOutput.Output.WriteWideString("Атрибуты:", 30).WriteWideString(s.Attributes.ToString(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             // Keeps the window open until Enter is pressed.
             TextInput.Input.ReadLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
         }
     }
 }

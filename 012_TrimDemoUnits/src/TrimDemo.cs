@@ -37,16 +37,16 @@ namespace TrimDemo.Units
             // The trim set is ' ', '1', '2', '\0', so the leading "12" is cut and the trailing '9'
             // stays, printing "3456789".
             Output.WriteWideString("123456789".Trim(s), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             // Drops "45" at index 3, printing "1236789".
             Output.WriteWideString("123456789".Remove(3, 2), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             // Runs after the trim, so no printed output depends on it.
             s[2] = '0';
             Output.WriteWideString("pascal".ToUpper(), 0).WriteLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
             Input.ReadLn();
-            Borland.Delphi.Units.System.cl();
+            Borland.Delphi.Units.System.IOCheck();
         }
     }
 }

@@ -21,47 +21,47 @@ namespace DataTimeFormatesDemo.Units {
 			}
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат d: ", 0).WriteWideString(dt.ToString("d"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат D: ", 0).WriteWideString(dt.ToString("D"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат f: ", 0).WriteWideString(dt.ToString("f"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат F: ", 0).WriteWideString(dt.ToString("F"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат g: ", 0).WriteWideString(dt.ToString("g"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат G: ", 0).WriteWideString(dt.ToString("G"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат t: ", 0).WriteWideString(dt.ToString("t"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат T: ", 0).WriteWideString(dt.ToString("T"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат M: ", 0).WriteWideString(dt.ToString("m"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат R: ", 0).WriteWideString(dt.ToUniversalTime().ToString("r"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат s: ", 0).WriteWideString(dt.ToString("s"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат u: ", 0).WriteWideString(dt.ToUniversalTime().ToString("u"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат Y: ", 0).WriteWideString(dt.ToString("y"), 0).WriteLn();
-			System.cl();
+			System.IOCheck();
 			
 			// Keeps the console open until Enter is pressed.
 			Borland.Delphi.TextInput.Input.ReadLn();
-			System.cl();
+			System.IOCheck();
             
         }
 

@@ -23,19 +23,19 @@ namespace NumericFormatsDemo.Units
             // Formats follow the current culture; "e" keeps six decimals, giving 3.141593e+006
             // here.
             Output.WriteWideString("Формат E: ", 0).WriteWideString(num.ToString("e"), 0).WriteLn();
-            System.cl();
+            System.IOCheck();
             Output.WriteWideString("Формат F: ", 0).WriteWideString(num.ToString("f"), 0).WriteLn();
-            System.cl();
+            System.IOCheck();
             Output.WriteWideString("Формат G: ", 0).WriteWideString(num.ToString("g"), 0).WriteLn();
-            System.cl();
+            System.IOCheck();
             Output.WriteWideString("Формат N: ", 0).WriteWideString(num.ToString("n"), 0).WriteLn();
-            System.cl();
+            System.IOCheck();
             // "c0" drops all decimals, so the value rounds to 3141593 with the current culture's
             // currency symbol and grouping.
             Output.WriteWideString("Формат C: ", 0).WriteWideString(num.ToString("c0"), 0).WriteLn();
-            System.cl();
+            System.IOCheck();
             Input.ReadLn();
-            System.cl();
+            System.IOCheck();
         }
     }
 }

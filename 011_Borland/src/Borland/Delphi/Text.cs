@@ -4,7 +4,7 @@ namespace Borland.Delphi
 {
 	/// <summary>
 	/// A text channel. A failed operation records its I/O error code, which
-	/// Borland.Delphi.Units.System.cl() raises: 101 a write failed, 104 the channel is not open
+	/// Borland.Delphi.Units.System.IOCheck() raises: 101 a write failed, 104 the channel is not open
 	/// for input, 105 it is not open for output.
 	/// </summary>
 	public class Text

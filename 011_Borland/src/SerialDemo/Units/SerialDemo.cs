@@ -43,21 +43,21 @@ namespace SerialDemo.Units {
 			int I = 1;
 			do {
 				TextOutput.Output.WriteWideString("Автор: ", 15).WriteWideString(TBookArray[I-1].FAuthor, 0/*no padding*/).WriteLn();
-				Borland.Delphi.Units.System.cl();
+				Borland.Delphi.Units.System.IOCheck();
 				TextOutput.Output.WriteWideString("Название: ", 15).WriteWideString(TBookArray[I-1].FName, 0/*no padding*/).WriteLn();
-				Borland.Delphi.Units.System.cl();
+				Borland.Delphi.Units.System.IOCheck();
 				TextOutput.Output.WriteWideString("Изд-во: ", 15).WriteWideString(TBookArray[I-1].FPublish, 0/*no padding*/).WriteLn();
-				Borland.Delphi.Units.System.cl();
+				Borland.Delphi.Units.System.IOCheck();
 				TextOutput.Output.WriteWideString("Год: ", 15).WriteWideString(TBookArray[I-1].FYear.ToString(), 0/*no padding*/).WriteLn();
-				Borland.Delphi.Units.System.cl();
+				Borland.Delphi.Units.System.IOCheck();
 				TextOutput.Output.WriteLn();
-				Borland.Delphi.Units.System.cl();
+				Borland.Delphi.Units.System.IOCheck();
 				I++;
 			} while (I != 4);
 		}
 		// Waits for Enter so the console output stays visible.
 		TextInput.Input.ReadLn();
-		Borland.Delphi.Units.System.cl();
+		Borland.Delphi.Units.System.IOCheck();
 	}
 }
 }

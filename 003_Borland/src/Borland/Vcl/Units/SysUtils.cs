@@ -100,13 +100,13 @@ namespace Borland.Vcl.Units {
 
 
 		/// <summary>
-		/// Returns true only when ACode comes back zero. Value holds whatever cn produced in either
+		/// Returns true only when ACode comes back zero. Value holds whatever ValInt produced in either
 		/// case.
 		/// </summary>
 		public static bool TryStrToInt([In] string S, out int Value) {
 			bool TryStrToInt_Result;
 			int ACode = default(int );
-			Value = System.cn(S, ref ACode);
+			Value = System.ValInt(S, ref ACode);
 			TryStrToInt_Result = ACode == 0;
 			return TryStrToInt_Result;
 		}
@@ -257,7 +257,7 @@ namespace Borland.Vcl.Units {
 							// trailing backslash is copied as is.
 							case '\\':
 								if ( I < Format.Length ) {
-									CurrentStr = System.dr(Format[I + 1 - 1]);
+									CurrentStr = System.CharToString(Format[I + 1 - 1]);
     								ClrFormat.Append(QuotedStr(CurrentStr, '\''));
     								I += 2;
 								}
@@ -275,13 +275,13 @@ namespace Borland.Vcl.Units {
 							case '\'':
 								I = AddStringToFormat(ClrFormat, I, "'");
 								while ( I <= Format.Length && Format[I - 1] != '\'' )
-									I = AddStringToFormat(ClrFormat, I, System.dr(Format[I - 1]));
+									I = AddStringToFormat(ClrFormat, I, System.CharToString(Format[I - 1]));
 								if ( I <= Format.Length )
 									I = AddStringToFormat(ClrFormat, I, "'");
 								
 								break;
 							default:
-								I = AddStringToFormat(ClrFormat, I, System.dr(Format[I - 1]));
+								I = AddStringToFormat(ClrFormat, I, System.CharToString(Format[I - 1]));
 								break;
 							}
 						}
@@ -315,9 +315,9 @@ namespace Borland.Vcl.Units {
 				byte i2 = (byte)p.AnsiCPInfo.LeadByte[i];
 				byte i3 = (byte)p.AnsiCPInfo.LeadByte[i+1];
 				// Every byte from the low to the high bound of the pair, inclusive, is passed to
-				// cv.
+				// IncludeInSet.
 				for(int j = i2; j <= i3; j++) {
-					System.cv(ref SysUtils.LeadBytes, (byte)j, 32);
+					System.IncludeInSet(ref SysUtils.LeadBytes, (byte)j, 32);
 				}
 			}
 		}
@@ -422,7 +422,7 @@ namespace Borland.Vcl.Units {
 		/* Returns the CultureInfo for a given language. Searching based on an ISO or Windows language 
 		** name.  */
 		internal static CultureInfo LanguageToCultureInfo([In] string Lang) {
-			if (System.dh(Lang, "")!=0) {
+			if (System.CompareStrings(Lang, "")!=0) {
 				CultureInfo[] cl;
 				// A three-letter name must equal a specific culture's Windows language name,
 				// ignoring case. Any other name is matched on its first two characters against
@@ -480,7 +480,7 @@ namespace Borland.Vcl.Units {
 							if (o == null) 
 								o = key.GetValue(string.Empty);
 							
-							if (o is string && System.dh(o as string, "")!=0) {
+							if (o is string && System.CompareStrings(o as string, "")!=0) {
 								// Language-name lookup is tried only when there is no entry
 								// assembly. Otherwise, or if it finds nothing, the string is taken
 								// as a culture name.
@@ -495,8 +495,8 @@ namespace Borland.Vcl.Units {
 									// An unknown culture name is not rethrown, so the override
 									// stays null and falls back below.
 									object exc = exc1 is RuntimeWrappedException ? (exc1 as RuntimeWrappedException).WrappedException : exc1 as object;
-									Borland.Delphi.Units.System.ck = (object)exc;
-									Borland.Delphi.Units.System.ck = null;
+									Borland.Delphi.Units.System.ExceptObject = exc;
+									Borland.Delphi.Units.System.ExceptObject = null;
 								}
 							}
 						}	
@@ -510,12 +510,12 @@ namespace Borland.Vcl.Units {
 				catch(SecurityException exc2) {
 					// A security failure while reading the registry is not rethrown, and the
 					// current UI culture is used instead.
-					Borland.Delphi.Units.System.ck = (object)exc2;
-					Borland.Delphi.Units.System.ck = null;
+					Borland.Delphi.Units.System.ExceptObject = exc2;
+					Borland.Delphi.Units.System.ExceptObject = null;
 				} catch(Exception exc3) {
-					// Any other exception is passed to ck and then rethrown.
+					// Any other exception is recorded in ExceptObject and then rethrown.
 					object exc = exc3 is RuntimeWrappedException ? (exc3 as RuntimeWrappedException).WrappedException : exc3 as object;
-					Borland.Delphi.Units.System.ck = (object)exc;
+					Borland.Delphi.Units.System.ExceptObject = exc;
 					throw;
 				}
 				

@@ -10,7 +10,7 @@ namespace Borland.Delphi.Units
 		public static bool TraditionalClassNames;
 		public static TVCLInitLocaleOverride VCLInitLocaleOverride;
 		/// <summary>The exception object that a handler records, then clears.</summary>
-		public static object ci;
+		public static object ExceptObject;
 
 		static System() {
 			SystemInit();
@@ -22,7 +22,7 @@ namespace Borland.Delphi.Units
 		/// The I/O check after each Write, WriteLn and ReadLn: raises the error that Text recorded,
 		/// once.
 		/// </summary>
-		public static void cl() {
+		public static void IOCheck() {
 			int Code = Text.InOutRes;
 			if (Code == 0) return;
 			Text.InOutRes = 0;
@@ -41,7 +41,7 @@ namespace Borland.Delphi.Units
 		/// digits after '$' or "0x". Code is 0 on success, else the 1-based position of the first
 		/// character that fails, the position after the text when it ends too soon.
 		/// </summary>
-		public static int ck(string S, ref int Code) {
+		public static int ValInt(string S, ref int Code) {
 			string T = S ?? "";
 			int I = 0;
 			while (I < T.Length && T[I] == ' ') I++;
@@ -72,17 +72,17 @@ namespace Borland.Delphi.Units
 		}
 
 		/// <summary>Adds Value to a set held as a bit array of Size bytes.</summary>
-		public static void cr(ref byte[] Set, byte Value, int Size) {
+		public static void IncludeInSet(ref byte[] Set, byte Value, int Size) {
 			if (Set == null) Set = new byte[Size];
 			Set[Value >> 3] |= (byte)(1 << (Value & 7));
 		}
 
 		/// <summary>Ordinal comparison, null as empty text; 0 when equal.</summary>
-		public static int dd(string A, string B) {
+		public static int CompareStrings(string A, string B) {
 			return string.CompareOrdinal(A ?? "", B ?? "");
 		}
 
-		public static string dm(char C) {
+		public static string CharToString(char C) {
 			return C.ToString();
 		}
 	}

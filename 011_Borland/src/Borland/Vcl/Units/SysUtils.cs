@@ -97,7 +97,7 @@ namespace Borland.Vcl.Units
 			bool TryStrToInt;
 			{
 				int E = default(int);
-				Value = Delphi.Units.System.ck(S, ref E);
+				Value = Delphi.Units.System.ValInt(S, ref E);
 				TryStrToInt = (E == 0);
 			}
 			return TryStrToInt;
@@ -193,7 +193,7 @@ namespace Borland.Vcl.Units
 								// A trailing backslash is copied as is.
 								case '\\' :
 									if (I < FmtLen) {
-										SB.Append(QuotedStr(Delphi.Units.System.dm(F[I + 1 - 1]), '\''));
+										SB.Append(QuotedStr(Delphi.Units.System.CharToString(F[I + 1 - 1]), '\''));
 										I += 2;
 									} else {
 										I = SysUtils.AddStringToFormat(SB, I, @"\");
@@ -204,7 +204,7 @@ namespace Borland.Vcl.Units
 								case '\'' :
 									I = SysUtils.AddStringToFormat(SB, I, "'");
 									while (I <= FmtLen && F[I - 1] != '\'') {
-										I = SysUtils.AddStringToFormat(SB, I, Delphi.Units.System.dm(F[I - 1]));
+										I = SysUtils.AddStringToFormat(SB, I, Delphi.Units.System.CharToString(F[I - 1]));
 									}
 									if (I <= FmtLen) {
 										I = SysUtils.AddStringToFormat(SB, I, "'");
@@ -240,7 +240,7 @@ namespace Borland.Vcl.Units
 									}
 								break;
 								default:
-									I = SysUtils.AddStringToFormat(SB, I, Delphi.Units.System.dm(F[I - 1]));
+									I = SysUtils.AddStringToFormat(SB, I, Delphi.Units.System.CharToString(F[I - 1]));
 								break;
 							}
 						}
@@ -271,7 +271,7 @@ namespace Borland.Vcl.Units
 
 		/// <summary>
 		/// LeadByte is read as pairs of low and high bounds, and scanning stops at a pair of zeros.
-		/// Every byte from low to high inclusive goes to cr, so the pair (10, 12) visits 10, 11 and
+		/// Every byte from low to high inclusive goes to IncludeInSet, so the pair (10, 12) visits 10, 11 and
 		/// 12. A pair with high below low is skipped.
 		/// </summary>
 		internal static void InitLeadBytes([In] ref _init_proc_vars s) {
@@ -288,7 +288,7 @@ namespace Borland.Vcl.Units
 						// still stops after including 255.
 						M++;
 						do {
-							Delphi.Units.System.cr(ref SysUtils.LeadBytes, N, 32);
+							Delphi.Units.System.IncludeInSet(ref SysUtils.LeadBytes, N, 32);
 							N++;
 						} while (N != M);
 					}
@@ -408,7 +408,7 @@ namespace Borland.Vcl.Units
 		internal static System.Globalization.CultureInfo FindCulture([In] string Lang) {
 			System.Globalization.CultureInfo FindCulture = null;
 			{
-				if (Delphi.Units.System.dd(Lang, "") != 0 ) {
+				if (Delphi.Units.System.CompareStrings(Lang, "") != 0 ) {
 					if ((Lang?.Length ?? 0) == 3) {
 						// match by Windows 3-letter language ID
 						System.Globalization.CultureInfo[] ci = System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures);
@@ -467,7 +467,7 @@ namespace Borland.Vcl.Units
 							if (appValue == null) {
 								appValue = regKey.GetValue("");
 							}
-							if (appValue is string && Delphi.Units.System.dd(appValue as string, "") != 0 ) {
+							if (appValue is string && Delphi.Units.System.CompareStrings(appValue as string, "") != 0 ) {
 								if (defaultApp) {
 									OverrideUICulture = SysUtils.FindCulture(appValue as string);
 								}
@@ -481,8 +481,8 @@ namespace Borland.Vcl.Units
 										#pragma warning disable 168
 										var EAny = Ex is RuntimeWrappedException ? (Ex as RuntimeWrappedException).WrappedException : Ex;
 										#pragma warning restore 168
-										Delphi.Units.System.ci = EAny;
-										Delphi.Units.System.ci = null;
+										Delphi.Units.System.ExceptObject = EAny;
+										Delphi.Units.System.ExceptObject = null;
 									}
 								}
 							}
@@ -491,13 +491,13 @@ namespace Borland.Vcl.Units
 						RegistryPermission.RevertAssert();
 					}
 				} catch ( SecurityException e ) /* ignore security exceptions */ {
-					Delphi.Units.System.ci = e;
-					Delphi.Units.System.ci = null;
+					Delphi.Units.System.ExceptObject = e;
+					Delphi.Units.System.ExceptObject = null;
 				} catch( Exception Ex ) {
 					#pragma warning disable 168
 					var E = Ex is RuntimeWrappedException ? (Ex as RuntimeWrappedException).WrappedException : Ex;
 					#pragma warning restore 168
-					Delphi.Units.System.ci = E;
+					Delphi.Units.System.ExceptObject = E;
 					throw;
 				}
 				if (null == OverrideUICulture) {
