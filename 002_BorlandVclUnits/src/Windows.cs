@@ -36,10 +36,10 @@ namespace Borland.Vcl.Units {
             // before anything in this unit uses it.
             RuntimeHelpers.RunClassConstructor(typeof(global::Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-            dv();
+            Initialization();
         }
 
-        internal static void dv() {}
+        internal static void Initialization() {}
 
         /// <summary>
         /// Each field's name is an alias, and its type is what that alias denotes.

@@ -1,7 +1,7 @@
 namespace SplitDemo.Units {
 	internal static class Program {
 		private static void Main() {
-			SplitDemo.eh();
+			SplitDemo.Run();
 		}
 	}
 }

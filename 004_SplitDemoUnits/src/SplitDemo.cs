@@ -7,7 +7,7 @@ namespace SplitDemo.Units
                            Borland.Delphi.Units.System.SystemInit();
                            Borland.Vcl.Units.SysUtils.Initialize();
                        }
-	public static void eh(){ var t = default(String[]);
+	public static void Run(){ var t = default(String[]);
 var s = (uint)0; var u = default(String); var w = (uint)0;
 Borland.Delphi.Units.System.IsConsole = true;
 u = " -:";

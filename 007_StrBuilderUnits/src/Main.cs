@@ -1,7 +1,7 @@
 namespace StrBuilder.Units {
 	internal static class Program {
 		private static void Main() {
-			StrBuilder.eh();
+			StrBuilder.Run();
 		}
 	}
 }

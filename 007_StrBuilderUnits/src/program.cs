@@ -12,7 +12,7 @@ namespace StrBuilder.Units
 
     public sealed class StrBuilder
     {
-        public static void eh()
+        public static void Run()
         {
             Borland.Delphi.Units.System.IsConsole = true;
             StringBuilder s = default;

@@ -5,7 +5,7 @@ namespace GetDirInfo.Units {
     public sealed class GetDirInfo
     {
 
-        public static void eh() {
+        public static void Run() {
             // Set before the first write so the Delphi runtime treats Output and Input as console
             // text.
             Borland.Delphi.Units.System.IsConsole = true;

@@ -1,7 +1,7 @@
 namespace GetDirInfo.Units {
 	internal static class Program {
 		private static void Main() {
-			GetDirInfo.eh();
+			GetDirInfo.Run();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace TrimDemo.Units {
 	internal static class Program {
 		private static void Main() {
-			TrimDemo.eh();
+			TrimDemo.Run();
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace TrimDemo.Units
             System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
         }
 
-        public static void eh()
+        public static void Run()
         {
             Borland.Delphi.Units.System.IsConsole = true;
             char[] s = new char[3]

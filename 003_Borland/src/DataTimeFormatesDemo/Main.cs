@@ -1,7 +1,7 @@
 namespace DataTimeFormatesDemo.Units {
 	internal static class Program {
 		private static void Main() {
-			DataTimeFormatesDemo.en();
+			DataTimeFormatesDemo.Run();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 namespace NumericFormatsDemo.Units {
 	internal static class Program {
 		private static void Main() {
-			NumericFormatsDemo.eh();
+			NumericFormatsDemo.Run();
 		}
 	}
 }

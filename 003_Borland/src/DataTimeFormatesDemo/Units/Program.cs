@@ -12,7 +12,7 @@ namespace DataTimeFormatesDemo.Units {
         /// through the SysUtils format fields. The labels M, R and Y pair with m, r and y, which
         /// .NET treats identically.
         /// </summary>
-        public static void en() {
+        public static void Run() {
             System.IsConsole = true;
 			DateTime dt;
 			{
@@ -67,7 +67,7 @@ namespace DataTimeFormatesDemo.Units {
 
         #region [Initialization]
         /// <summary>
-        /// Ensures the System and SysUtils type initializers have run before en executes.
+        /// Ensures the System and SysUtils type initializers have run before Run executes.
         /// </summary>
         static DataTimeFormatesDemo() {
             RuntimeHelpers.RunClassConstructor(typeof(System).TypeHandle);            

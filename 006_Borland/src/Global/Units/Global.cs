@@ -5,14 +5,14 @@ namespace Global.Units {
       private static TGlobal TGlobal;
     }
 
-    public static void ja() {
+    public static void Initialization() {
 
     }
 
     static Global() {
-      // Runs the Borland System unit initializer first so its state exists before ja.
+      // Runs the Borland System unit initializer first so its state exists before Initialization.
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      ja();
+      Initialization();
     }
   }
 

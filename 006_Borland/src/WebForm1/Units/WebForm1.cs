@@ -5,14 +5,14 @@ namespace WebForm1.Units {
       private static TWebForm1 TWebForm1;
     }
 
-    public static void jb() {
+    public static void Initialization() {
 
     }
 
     static WebForm1() {
-      // Runs the Borland System unit initializer first so its state exists before jb.
+      // Runs the Borland System unit initializer first so its state exists before Initialization.
       System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
-      jb();
+      Initialization();
     }
   }
 }

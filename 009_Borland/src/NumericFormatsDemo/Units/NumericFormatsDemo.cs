@@ -16,7 +16,7 @@ namespace NumericFormatsDemo.Units
             RuntimeHelpers.RunClassConstructor(typeof(SysUtils).TypeHandle);
         }
 
-        public static void eh()
+        public static void Run()
         {
             System.IsConsole = true;
             double num = 3141592.654;

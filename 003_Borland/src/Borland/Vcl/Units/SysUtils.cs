@@ -537,7 +537,7 @@ namespace Borland.Vcl.Units {
 		/// InitPlatformId must precede GetFormatSettings because locale setup reads the platform
 		/// fields. InitLocaleOverride is only registered here, not called.
 		/// </summary>
-		public static void ei() {
+		public static void Initialize() {
 			System.TraditionalClassNames = true;
             System.VCLInitLocaleOverride = InitLocaleOverride;
 			InitPlatformId();
