@@ -24,7 +24,7 @@ namespace Borland.Delphi
 			TextInput.Input.Writer = null;
 			// The mode value is kept exactly as set here; other runtime code is expected to
 			// compare against it.
-			TextInput.Input.Mode = 0x0000d7b1;
+			TextInput.Input.Mode = Text.fmInput;
 			
 		}
 		public static Text Input;

@@ -45,7 +45,7 @@ namespace Borland.Delphi
 			Output.Writer = System.Console.Out;
 			// No reader is attached, so this Text is for output only.
 			Output.Reader = null;
-			Output.Mode = 55218;
+			Output.Mode = Text.fmOutput;
 		}
 
 		/// <summary>

@@ -238,7 +238,7 @@ namespace Borland.Vcl.Units {
 								break;
 							// tt becomes ampm, and a lone t becomes a/p.
 							case 't':
-								if ( I < Format.Length && Format[I + 1 - 1] == 't' ) {
+								if ( I < Format.Length && Format[I] == 't' ) {
 									ClrFormat.Append("ampm");
 									I += 2;
 								}
@@ -248,7 +248,7 @@ namespace Borland.Vcl.Units {
 							// A lone y followed by another character is widened to yy. A longer
 							// run, or a y at the very end, is copied one for one.
 							case 'y':
-								if ( I < Format.Length && Format[I + 1 - 1] != 'y' )
+								if ( I < Format.Length && Format[I] != 'y' )
 									I = AddStringToFormat(ClrFormat, I, "yy");
 								while ( I <= Format.Length && Format[I - 1] == 'y' )
 									I = AddStringToFormat(ClrFormat, I, "y");
@@ -257,7 +257,7 @@ namespace Borland.Vcl.Units {
 							// trailing backslash is copied as is.
 							case '\\':
 								if ( I < Format.Length ) {
-									CurrentStr = System.CharToString(Format[I + 1 - 1]);
+									CurrentStr = System.CharToString(Format[I]);
     								ClrFormat.Append(QuotedStr(CurrentStr, '\''));
     								I += 2;
 								}

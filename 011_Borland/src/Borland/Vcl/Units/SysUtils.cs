@@ -193,7 +193,7 @@ namespace Borland.Vcl.Units
 								// A trailing backslash is copied as is.
 								case '\\' :
 									if (I < FmtLen) {
-										SB.Append(QuotedStr(Delphi.Units.System.CharToString(F[I + 1 - 1]), '\''));
+										SB.Append(QuotedStr(Delphi.Units.System.CharToString(F[I]), '\''));
 										I += 2;
 									} else {
 										I = SysUtils.AddStringToFormat(SB, I, @"\");
@@ -222,7 +222,7 @@ namespace Borland.Vcl.Units
 								break;
 								// "tt" becomes "ampm" and a lone 't' becomes "a/p".
 								case 't' :
-									if (I < FmtLen && F[I + 1 - 1] == 't') {
+									if (I < FmtLen && F[I] == 't') {
 										SB.Append("ampm");
 										I += 2;
 									} else {
@@ -232,7 +232,7 @@ namespace Borland.Vcl.Units
 								// A 'y' followed by a non-'y' becomes "yy". A run of 'y', or a 'y'
 								// at the end, is copied one per character, so "yyyy" stays "yyyy".
 								case 'y' :
-									if (I < FmtLen && F[I + 1 - 1] != 'y') {
+									if (I < FmtLen && F[I] != 'y') {
 										I = SysUtils.AddStringToFormat(SB, I, "yy");
 									} else {
 										while ((I <= FmtLen) && (F[I - 1] == 'y'))
@@ -363,8 +363,8 @@ namespace Borland.Vcl.Units
 				// copied.
 				int I = 0;
 				do {
-					SysUtils.ShortMonthNames[I + 1 - 1] = DateFmt.AbbreviatedMonthNames[I];
-					SysUtils.LongMonthNames[I + 1 - 1] = DateFmt.MonthNames[I];
+					SysUtils.ShortMonthNames[I] = DateFmt.AbbreviatedMonthNames[I];
+					SysUtils.LongMonthNames[I] = DateFmt.MonthNames[I];
 					I++;
 				} while (I != 12);
 			}
@@ -372,8 +372,8 @@ namespace Borland.Vcl.Units
 				// Index 0 is Sunday, following the .NET DayNames order.
 				int I = 0;
 				do {
-					SysUtils.ShortDayNames[I + 1 - 1] = DateFmt.AbbreviatedDayNames[I];
-					SysUtils.LongDayNames[I + 1 - 1] = DateFmt.DayNames[I];
+					SysUtils.ShortDayNames[I] = DateFmt.AbbreviatedDayNames[I];
+					SysUtils.LongDayNames[I] = DateFmt.DayNames[I];
 					I++;
 				} while (I != 7);
 			}
