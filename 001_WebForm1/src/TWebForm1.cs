@@ -28,13 +28,11 @@ namespace WebForm1
 
     void RadioButtonList1_SelectedIndexChanged(System.Object sender, System.EventArgs e)
       {
-      ListItem li;
       // Stays 0, which maps to SelectionMode None, when no item is selected. A Value that is not
       // an integer makes StrToInt throw.
       int mode = 0;
-      foreach (Object li_loopVar in RadioButtonList1.Items)
+      foreach (ListItem li in RadioButtonList1.Items)
         {
-        li = li_loopVar as ListItem;
         if (li.Selected)
           mode = SysUtils.StrToInt(li.Value);
         }
@@ -95,7 +93,7 @@ namespace WebForm1
           // Count - 1 is the last index, so dt2 is the last selected date. A week pick gives seven
           // dates, so this shows the seventh; a single-day pick gives one date, so both labels
           // show the same day.
-          dt2 = (TDateTime)Calendar1.SelectedDates[0 + Calendar1.SelectedDates.Count - 1];
+          dt2 = (TDateTime)Calendar1.SelectedDates[Calendar1.SelectedDates.Count - 1];
           SysUtils.DateTimeToString(ref str2, SysUtils.ShortDateFormat, dt2);
           Label2.Text = "Первая дата: " + str1 + ". Последняя дата: " + str2;
           break;

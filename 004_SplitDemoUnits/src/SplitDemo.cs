@@ -8,7 +8,7 @@ namespace SplitDemo.Units
                            Borland.Vcl.Units.SysUtils.Initialize();
                        }
 	public static void Run(){ var t = default(String[]);
-var s = (uint)0; var u = default(String); var w = (uint)0;
+uint s = 0; var u = default(String); int w = 0;
 Borland.Delphi.Units.System.IsConsole = true;
 u = " -:";
 var ch = u.ToCharArray ();
@@ -19,13 +19,13 @@ t = x;
 s = 0;
 while (s < (t != null ? t.Length : 0))
 {u = t[s];
-Borland.Delphi.TextOutput.Output.WriteWideString(u, (int)w).WriteLn();
+Borland.Delphi.TextOutput.Output.WriteWideString(u, w).WriteLn();
 Borland.Delphi.Units.System.IOCheck();
 ++s;
 }
 t = default(String[]);
 // Joins x, not t, because t was cleared above; colons and hyphens come back as spaces.
-Borland.Delphi.TextOutput.Output.WriteWideString ((String.Join(" ", x)), (int)w).WriteLn();
+Borland.Delphi.TextOutput.Output.WriteWideString (String.Join(" ", x), w).WriteLn();
 Borland.Delphi.Units.System.IOCheck();
 Borland.Delphi.TextInput.Input.ReadLn();
 Borland.Delphi.Units.System.IOCheck();}

@@ -23,15 +23,14 @@ namespace TrimDemo.Units
                 ' '
             };
 
-            char[] TmpVar_1_ = s;
             // Resizes the three-space array to four chars; the copy keeps the spaces and the
             // fourth stays '\0'.
-            char[] Lobject_1_ = new char[4];
+            char[] Resized = new char[4];
 
-            if (TmpVar_1_ != null)
-                Array.Copy(TmpVar_1_, Lobject_1_, ((TmpVar_1_).Length == (Lobject_1_).Length) ? (TmpVar_1_).Length : ((TmpVar_1_).Length < (Lobject_1_).Length) ? (TmpVar_1_).Length : (Lobject_1_).Length);
+            if (s != null)
+                Array.Copy(s, Resized, Math.Min(s.Length, Resized.Length));
 
-            s = Lobject_1_;
+            s = Resized;
             s[1] = '1';
             s[2] = '2';
             // The trim set is ' ', '1', '2', '\0', so the leading "12" is cut and the trailing '9'

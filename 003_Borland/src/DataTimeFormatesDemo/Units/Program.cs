@@ -1,4 +1,3 @@
-#pragma warning disable 109
 namespace DataTimeFormatesDemo.Units {
     using Borland.Delphi.Units;
     using System;
@@ -14,11 +13,7 @@ namespace DataTimeFormatesDemo.Units {
         /// </summary>
         public static void Run() {
             System.IsConsole = true;
-			DateTime dt;
-			{
-			Borland.Delphi.TDateTime _vcl_macro_temp = Borland.Delphi.TDateTime.Now();
-			dt = (DateTime)_vcl_macro_temp;
-			}
+			DateTime dt = (DateTime)Borland.Delphi.TDateTime.Now();
 
 			Borland.Delphi.TextOutput.Output.WriteWideString("Формат d: ", 0).WriteWideString(dt.ToString("d"), 0).WriteLn();
 			System.IOCheck();
@@ -77,4 +72,3 @@ namespace DataTimeFormatesDemo.Units {
 		
     }
 }
-#pragma warning restore 109
