@@ -43,10 +43,8 @@ namespace Borland.Vcl.Units {
             InitializeUnit();
         }
 
-        #region [Preserved]
         internal static void InitializeUnit() {
         }
-       #endregion
     }
 }
 #pragma warning restore 109, 114
