@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 namespace Borland.Delphi
 {
 	/// <summary>
-	/// Base of the runtime's I/O errors; MetaERuntimeError is its class descriptor, whose creators the
-	/// subclasses' descriptors override.
+	/// Base of the runtime's I/O errors; MetaERuntimeError is its class descriptor, whose creators
+	/// the subclasses' descriptors override.
 	/// </summary>
 	[TUnitName("Borland.Delphi.System")]
 	public class ERuntimeError : Exception

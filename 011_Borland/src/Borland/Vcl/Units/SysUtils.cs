@@ -271,8 +271,8 @@ namespace Borland.Vcl.Units
 
 		/// <summary>
 		/// LeadByte is read as pairs of low and high bounds, and scanning stops at a pair of zeros.
-		/// Every byte from low to high inclusive goes to IncludeInSet, so the pair (10, 12) visits 10, 11 and
-		/// 12. A pair with high below low is skipped.
+		/// Every byte from low to high inclusive goes to IncludeInSet, so the pair (10, 12) visits 10,
+		/// 11 and 12. A pair with high below low is skipped.
 		/// </summary>
 		internal static void InitLeadBytes([In] ref _init_proc_vars s) {
 			Borland.Vcl.Units.Windows.GetCPInfo((uint)SysUtils.LCIDToCodePage((uint)SysUtils.SysLocale.DefaultLCID), out s.AnsiCPInfo);
